@@ -1,0 +1,10 @@
+namespace Devart.Common.Entity
+{
+	/// <summary>
+	/// A piece of SQL that writes itself into the output builder.
+	/// </summary>
+	internal interface ISqlFragment
+	{
+		void WriteSql(Devart.Common.Entity.h A_0, Devart.Common.Entity.c A_1);
+	}
+}
