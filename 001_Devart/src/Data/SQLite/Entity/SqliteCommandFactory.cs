@@ -5,6 +5,10 @@ namespace Devart.Data.SQLite.Entity
 {
 	internal class SqliteCommandFactory : Devart.Common.Entity.c
 	{
+		internal override Devart.Common.Entity.c.ay CreateCommand(System.Data.Common.DbCommand A_0, List<string> A_1, List<System.Type> A_2)
+		{
+			return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand(A_0, A_1, A_2);
+		}
 		private class ReaderCommand : Devart.Common.Entity.c.ay, System.ICloneable
 		{
 			public ReaderCommand(System.Data.Common.DbCommand A_0, List<string> A_1, List<System.Type> A_2) : base(A_0, A_1, A_2)
