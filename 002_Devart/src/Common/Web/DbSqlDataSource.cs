@@ -41,6 +41,12 @@ namespace Devart.Common.Web
     #endregion
 
 
+    protected override SqlDataSourceView CreateDataSourceView(string viewName)
+    {
+      return new DbSqlDataSourceView(this, viewName, Context);
+    }
+
+
     #region Properties
 
     /// <summary>
