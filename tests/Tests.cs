@@ -20,7 +20,7 @@ using Microsoft.ReportingServices.Diagnostics;
 using Xunit;
 using CommandType = Microsoft.ReportingServices.DataProcessing.CommandType;
 
-public class Tests : ISqlFragment
+public class Tests
 {
   // "db" names tests.db in App.config.
   internal static NameValueCollection Config { get { return new NameValueCollection { { "connectionStringName", "db" } }; } }
@@ -42,7 +42,11 @@ public class Tests : ISqlFragment
     }
   }
 
-  void ISqlFragment.WriteSql(h builder, c context) { builder.Write("10"); }
+  class Literal : ISqlFragment
+  {
+    public string Text;
+    public void WriteSql(h builder, c context) { builder.Write(Text); }
+  }
 
   [Fact]
   public void KeywordsMatchInAnyCase()
@@ -56,9 +60,9 @@ public class Tests : ISqlFragment
     LimitWrapper wrapper = new LimitWrapper();
     h sql = new h();
     ((ISqlFragment)wrapper).WriteSql(sql, null);
-    wrapper.SetLimitClause(new LimitOffsetClause(this, this));
+    wrapper.SetLimitClause(new LimitOffsetClause(new Literal { Text = "20" }, new Literal { Text = "10" }));
     ((ISqlFragment)wrapper).WriteSql(sql, null);
-    Assert.Equal(" LIMIT 10 OFFSET 10 ", sql.ToString());
+    Assert.Equal(" LIMIT 10 OFFSET 20 ", sql.ToString());
   }
 
   [Fact]
@@ -99,14 +103,15 @@ public class Tests : ISqlFragment
     SQLiteProfileProvider provider = new SQLiteProfileProvider();
     provider.Initialize("profile", Config);
     SettingsPropertyCollection properties = new SettingsPropertyCollection();
-    foreach (string name in new[] { "Color", "Pet" })
+    foreach (string name in new[] { "Color", "City", "Pet" })
       properties.Add(new SettingsProperty(name, typeof(string), provider, false, "none", SettingsSerializeAs.String, null, false, false));
     SettingsContext context = new SettingsContext { { "UserName", "gina" } };
     SettingsPropertyValueCollection values = provider.GetPropertyValues(context, properties);
     values["Color"].PropertyValue = "green";
+    values["City"].PropertyValue = "Riga";
     provider.SetPropertyValues(context, values);
     values = provider.GetPropertyValues(context, properties);
-    Assert.Equal(new[] { "green", "none" }, new[] { values["Color"].PropertyValue, values["Pet"].PropertyValue });
+    Assert.Equal(new[] { "green", "Riga", "none" }, new[] { values["Color"].PropertyValue, values["City"].PropertyValue, values["Pet"].PropertyValue });
     Assert.Equal(1, provider.DeleteProfiles(new[] { "gina" }));
     Assert.Equal("none", provider.GetPropertyValues(context, properties)["Color"].PropertyValue);
   }
