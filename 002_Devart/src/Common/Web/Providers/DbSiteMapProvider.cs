@@ -29,8 +29,8 @@ namespace Devart.Common.Web.Providers
           return root;
         List<string[]> rows = new List<string[]>();
         using (DbConnection connection = TableAdapter.Open(CreateConnection(), connectionString))
-        using (IDataReader reader = TableAdapter.CreateCommand(connection,
-          "SELECT Id, ParentId, Url, Title, Description FROM SiteMap ORDER BY Id", new object[0]).ExecuteReader())
+        using (IDataReader reader = TableAdapter.CreateCommand(connection, "SELECT Id, ParentId, Url, Title, Description FROM SiteMap ORDER BY Id")
+          .ExecuteReader())
           while (reader.Read())
             rows.Add(new[] { reader[0], reader[1], reader[2], reader[3], reader[4] }.Select(Convert.ToString).ToArray());
         AddChildren(rows, null);
