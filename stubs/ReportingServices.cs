@@ -1,5 +1,5 @@
-// Stand-in for Reporting Services and Report Designer, which no registry serves: the members the extension
-// and the designer use, handing the server's calls on to the wrapped ADO.NET connection.
+// Stand-in for Reporting Services and Report Designer, which no registry serves: the members that the extension,
+// the designer and the example use, handing the server's calls on to the wrapped ADO.NET connection.
 using System;
 
 namespace Microsoft.ReportingServices.DataProcessing
@@ -8,17 +8,13 @@ namespace Microsoft.ReportingServices.DataProcessing
 
   public interface IDbCommand
   {
-    string CommandText { get; set; }
+    string CommandText { set; }
     CommandType CommandType { get; set; }
     System.Data.IDataReader ExecuteReader();
   }
 
   public interface IDbConnectionExtension
   {
-    string Impersonate { set; }
-    bool IntegratedSecurity { get; set; }
-    string UserName { set; }
-    string Password { set; }
   }
 }
 
@@ -29,15 +25,14 @@ namespace Microsoft.ReportingServices.DataExtensions
     private readonly System.Data.IDbConnection connection;
     protected ConnectionWrapper(System.Data.IDbConnection connection) { this.connection = connection; }
     public abstract string LocalizedName { get; }
-    public string ConnectionString { get { return connection.ConnectionString; } set { connection.ConnectionString = value; } }
+    public string ConnectionString { set { connection.ConnectionString = value; } }
     public void Open() { connection.Open(); }
-    public void Close() { connection.Close(); }
     public DataProcessing.IDbCommand CreateCommand() { return new Command { inner = connection.CreateCommand() }; }
 
     private class Command : DataProcessing.IDbCommand
     {
       internal System.Data.IDbCommand inner;
-      public string CommandText { get { return inner.CommandText; } set { inner.CommandText = value; } }
+      public string CommandText { set { inner.CommandText = value; } }
       public DataProcessing.CommandType CommandType { get; set; }
       public System.Data.IDataReader ExecuteReader() { return inner.ExecuteReader(); }
     }
@@ -46,13 +41,9 @@ namespace Microsoft.ReportingServices.DataExtensions
 
 namespace Microsoft.ReportingServices.Diagnostics
 {
-  /// <summary>Names an extension by a static property of its type.</summary>
   public sealed class ExtensionLocalizedNameAttribute : Attribute
   {
-    private readonly Type type;
-    private readonly string property;
-    public ExtensionLocalizedNameAttribute(Type type, string property) { this.type = type; this.property = property; }
-    public string Name { get { return (string)type.GetProperty(property).GetValue(null, null); } }
+    public ExtensionLocalizedNameAttribute(Type type, string property) { }
   }
 }
 

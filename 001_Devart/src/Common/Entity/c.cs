@@ -47,10 +47,6 @@ namespace Devart.Common.Entity
 				{
 					return this.ce[A_0];
 				}
-				public void Close()
-				{
-					this.cd.Close();
-				}
 			}
 		}
 	}

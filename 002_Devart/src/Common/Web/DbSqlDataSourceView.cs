@@ -21,17 +21,8 @@ namespace Devart.Common.Web
     // The base selects with no paging, and OnSelecting pages its command.
     protected override IEnumerable ExecuteSelect(DataSourceSelectArguments arguments)
     {
-      if (!CanPage || CanRetrieveTotalRowCount && arguments.MaximumRows <= 0)
-        return base.ExecuteSelect(arguments);
-      paged = arguments;
-      try
-      {
-        return base.ExecuteSelect(new DataSourceSelectArguments(arguments.SortExpression));
-      }
-      finally
-      {
-        paged = null;
-      }
+      paged = !CanPage || CanRetrieveTotalRowCount && arguments.MaximumRows <= 0 ? null : arguments;
+      return base.ExecuteSelect(paged == null ? arguments : new DataSourceSelectArguments(arguments.SortExpression));
     }
 
     protected override void OnSelecting(SqlDataSourceSelectingEventArgs e)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Data;
@@ -35,21 +34,21 @@ namespace Devart.Common.Web.Providers
       ApplicationName = config["applicationName"] ?? "/";
     }
 
+    // A property declared with no serializeAs is kept as a string if it is a string or primitive, else as XML.
     public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection collection)
     {
-      Dictionary<string, object> stored = CreateDataAccess().Query(ReadField, new[] { DbType.String, DbType.Object },
-        "SELECT PropertyName, PropertyValue FROM Profiles" + ByName, context["UserName"]).ToDictionary(r => (string)r[0], r => r[1]);
       SettingsPropertyValueCollection values = new SettingsPropertyValueCollection();
       foreach (SettingsProperty property in collection)
       {
-        SettingsPropertyValue value = new SettingsPropertyValue(property);
-        if (stored.ContainsKey(property.Name))
-        {
-          value.SerializedValue = stored[property.Name];
-          value.Deserialized = false;
-        }
-        values.Add(value);
+        if (property.SerializeAs == SettingsSerializeAs.ProviderSpecific)
+          property.SerializeAs = property.PropertyType == typeof(string) || property.PropertyType.IsPrimitive
+            ? SettingsSerializeAs.String : SettingsSerializeAs.Xml;
+        values.Add(new SettingsPropertyValue(property));
       }
+      foreach (object[] row in CreateDataAccess().Query(ReadField, new[] { DbType.String, DbType.Object },
+        "SELECT PropertyName, PropertyValue FROM Profiles" + ByName, context["UserName"]))
+        if (values[(string)row[0]] != null)
+          values[(string)row[0]].SerializedValue = row[1];
       return values;
     }
 

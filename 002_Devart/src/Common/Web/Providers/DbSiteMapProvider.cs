@@ -1,9 +1,6 @@
-using System;
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
 using System.Data.Common;
-using System.Linq;
 using System.Web;
 
 namespace Devart.Common.Web.Providers
@@ -25,30 +22,27 @@ namespace Devart.Common.Web.Providers
     {
       lock (this)
       {
-        if (root != null)
-          return root;
-        List<string[]> rows = new List<string[]>();
-        using (DbConnection connection = TableAdapter.Open(CreateConnection(), connectionString))
-        using (IDataReader reader = TableAdapter.CreateCommand(connection, "SELECT Id, ParentId, Url, Title, Description FROM SiteMap ORDER BY Id")
-          .ExecuteReader())
-          while (reader.Read())
-            rows.Add(new[] { reader[0], reader[1], reader[2], reader[3], reader[4] }.Select(Convert.ToString).ToArray());
-        AddChildren(rows, null);
+        if (root == null)
+          using (DbConnection connection = TableAdapter.Open(CreateConnection(), connectionString))
+          {
+            DataTable rows = new DataTable();
+            rows.Load(TableAdapter.CreateCommand(connection, "SELECT * FROM SiteMap").ExecuteReader());
+            AddChildren(rows, null);
+          }
         return root;
       }
     }
 
     // The root has no parent id.
-    private void AddChildren(List<string[]> rows, SiteMapNode parent)
+    private void AddChildren(DataTable rows, SiteMapNode parent)
     {
-      foreach (string[] row in rows)
-        if (row[1] == (parent == null ? "" : parent.Key))
-        {
-          SiteMapNode node = new SiteMapNode(this, row[0], row[2], row[3], row[4]);
-          root = root ?? node;
-          AddNode(node, parent);
-          AddChildren(rows, node);
-        }
+      foreach (DataRow row in rows.Select(parent == null ? "ParentId IS NULL" : "ParentId = " + parent.Key, "Id"))
+      {
+        SiteMapNode node = new SiteMapNode(this, row[0].ToString(), row[2] as string, row[3] as string, row[4] as string);
+        root = root ?? node;
+        AddNode(node, parent);
+        AddChildren(rows, node);
+      }
     }
 
     protected override SiteMapNode GetRootNodeCore() { return BuildSiteMap(); }
