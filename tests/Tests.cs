@@ -38,7 +38,7 @@ public class Tests
   class Literal : ISqlFragment
   {
     public string Text;
-    public void WriteSql(h builder, c context) { builder.Write(Text); }
+    public void WriteSql(SqlBuilder builder, CommandFactory factory) { builder.Write(Text); }
   }
 
   [Fact]
@@ -51,7 +51,7 @@ public class Tests
   public void LimitWrapperWritesLimitAndOffset()
   {
     LimitWrapper wrapper = new LimitWrapper();
-    h sql = new h();
+    SqlBuilder sql = new SqlBuilder();
     ((ISqlFragment)wrapper).WriteSql(sql, null);
     wrapper.SetLimitClause(new LimitOffsetClause(new Literal { Text = "20" }, new Literal { Text = "10" }));
     ((ISqlFragment)wrapper).WriteSql(sql, null);
@@ -61,9 +61,9 @@ public class Tests
   [Fact]
   public void FactoryCommandClonesAndReadsTypedRows()
   {
-    c.ay wrapped = new SqliteCommandFactory().CreateCommand(Command("SELECT 1, NULL UNION ALL SELECT 2, 'two'"),
+    CommandFactory.Command wrapped = new SqliteCommandFactory().CreateCommand(Command("SELECT 1, NULL UNION ALL SELECT 2, 'two'"),
       new List<string> { "Id", "Name" }, new List<Type> { typeof(int), typeof(string) });
-    c.ay.az reader = ((c.ay)wrapped.Clone()).ExecuteReader(CommandBehavior.Default);
+    CommandFactory.Command.Reader reader = ((CommandFactory.Command)wrapped.Clone()).ExecuteReader(CommandBehavior.Default);
     Assert.True(reader.Read() && DBNull.Value.Equals(reader.GetValue(1)) && reader.Read());
     Assert.Equal(new object[] { 2, "two", "Name" }, new[] { reader.GetValue(0), reader.GetValue(1), reader.GetName(1) });
   }

@@ -5,6 +5,6 @@ namespace Devart.Common.Entity
 	/// </summary>
 	internal interface ISqlFragment
 	{
-		void WriteSql(Devart.Common.Entity.h A_0, Devart.Common.Entity.c A_1);
+		void WriteSql(Devart.Common.Entity.SqlBuilder A_0, Devart.Common.Entity.CommandFactory A_1);
 	}
 }

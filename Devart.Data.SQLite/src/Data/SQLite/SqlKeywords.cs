@@ -40,8 +40,8 @@ namespace Devart.Data.SQLite
 		{
 			// The comparers passed to these tables decide how keys are matched, including whether
 			// case is ignored.
-			SqlKeywords.QuoteTokens = new System.Collections.Hashtable(Devart.Common.a.@as);
-			SqlKeywords.KeywordTokens = new System.Collections.Hashtable(Devart.Common.a.at);
+			SqlKeywords.QuoteTokens = new System.Collections.Hashtable(Devart.Common.Comparers.Ordinal);
+			SqlKeywords.KeywordTokens = new System.Collections.Hashtable(Devart.Common.Comparers.IgnoreCase);
 			SqlKeywords.QuoteChars = new char[]{'"'};
 			SqlKeywords.QuoteTrimChars = new char[]{'"'};
 			SqlKeywords.QuoteTokens.Add("\"", 10002);

@@ -3,18 +3,18 @@ using System.Collections.Generic;
 using System.Data.Common;
 namespace Devart.Data.SQLite.Entity
 {
-	internal class SqliteCommandFactory : Devart.Common.Entity.c
+	internal class SqliteCommandFactory : Devart.Common.Entity.CommandFactory
 	{
-		internal override Devart.Common.Entity.c.ay CreateCommand(System.Data.Common.DbCommand A_0, List<string> A_1, List<System.Type> A_2)
+		internal override Devart.Common.Entity.CommandFactory.Command CreateCommand(System.Data.Common.DbCommand A_0, List<string> A_1, List<System.Type> A_2)
 		{
 			return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand(A_0, A_1, A_2);
 		}
-		private class ReaderCommand : Devart.Common.Entity.c.ay, System.ICloneable
+		private class ReaderCommand : Devart.Common.Entity.CommandFactory.Command, System.ICloneable
 		{
 			public ReaderCommand(System.Data.Common.DbCommand A_0, List<string> A_1, List<System.Type> A_2) : base(A_0, A_1, A_2)
 			{
 			}
-			protected override Devart.Common.Entity.c.ay.az CreateReader(System.Data.CommandBehavior A_0)
+			protected override Devart.Common.Entity.CommandFactory.Command.Reader CreateReader(System.Data.CommandBehavior A_0)
 			{
 				// Wraps the inner command's reader so its values come back through RecordReader.
 				return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand.RecordReader(this.ca.ExecuteReader(A_0), this.cb, this.cc);
@@ -36,7 +36,7 @@ namespace Devart.Data.SQLite.Entity
 			{
 				return this.Clone();
 			}
-			private class RecordReader : Devart.Common.Entity.c.ay.az
+			private class RecordReader : Devart.Common.Entity.CommandFactory.Command.Reader
 			{
 				public RecordReader(System.Data.Common.DbDataReader A_0, List<string> A_1, List<Type> A_2) : base(A_0, A_1, A_2)
 				{

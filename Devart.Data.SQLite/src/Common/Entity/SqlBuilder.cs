@@ -1,6 +1,6 @@
 namespace Devart.Common.Entity
 {
-	internal class h
+	internal class SqlBuilder
 	{
 		private System.Text.StringBuilder a = new System.Text.StringBuilder();
 		public void Write(string A_0)

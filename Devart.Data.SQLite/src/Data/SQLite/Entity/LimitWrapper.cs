@@ -1,13 +1,13 @@
 using System.Security.Permissions;
 namespace Devart.Data.SQLite.Entity
 {
-	internal class LimitWrapper : Devart.Common.Entity.n
+	internal class LimitWrapper : Devart.Common.Entity.SqlFragment
 	{
 		private LimitOffsetClause ds;
 		/// <summary>
 		/// Writes nothing when no limit clause is set.
 		/// </summary>
-		protected override void WriteSql(Devart.Common.Entity.h A_0, Devart.Common.Entity.c A_1)
+		protected override void WriteSql(Devart.Common.Entity.SqlBuilder A_0, Devart.Common.Entity.CommandFactory A_1)
 		{
 			if (this.GetLimitClause() != null)
 			{
@@ -38,7 +38,7 @@ namespace Devart.Data.SQLite.Entity
 			this.dt = A_0;
 			this.b = A_1;
 		}
-		public void WriteSql(Devart.Common.Entity.h A_0, Devart.Common.Entity.c A_1)
+		public void WriteSql(Devart.Common.Entity.SqlBuilder A_0, Devart.Common.Entity.CommandFactory A_1)
 		{
 			// Tracks whether LIMIT was written, so OFFSET is split from it by a space. With a
 			// limit of 10 and an offset of 20 the output is " LIMIT 10 OFFSET 20 ".
