@@ -5,6 +5,6 @@ namespace Devart.Common.Entity
 	/// </summary>
 	internal interface ISqlFragment
 	{
-		void WriteSql(Devart.Common.Entity.SqlBuilder A_0, Devart.Common.Entity.CommandFactory A_1);
+		void WriteSql(Devart.Common.Entity.SqlBuilder builder, Devart.Common.Entity.CommandFactory factory);
 	}
 }

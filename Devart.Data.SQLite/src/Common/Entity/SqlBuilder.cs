@@ -2,14 +2,14 @@ namespace Devart.Common.Entity
 {
 	internal class SqlBuilder
 	{
-		private System.Text.StringBuilder a = new System.Text.StringBuilder();
-		public void Write(string A_0)
+		private System.Text.StringBuilder sql = new System.Text.StringBuilder();
+		public void Write(string text)
 		{
-			this.a.Append(A_0);
+			this.sql.Append(text);
 		}
 		public override string ToString()
 		{
-			return this.a.ToString();
+			return this.sql.ToString();
 		}
 	}
 }

@@ -3,24 +3,24 @@ namespace Devart.Data.SQLite.Entity
 {
 	internal class LimitWrapper : Devart.Common.Entity.SqlFragment
 	{
-		private LimitOffsetClause ds;
+		private LimitOffsetClause limitClause;
 		/// <summary>
 		/// Writes nothing when no limit clause is set.
 		/// </summary>
-		protected override void WriteSql(Devart.Common.Entity.SqlBuilder A_0, Devart.Common.Entity.CommandFactory A_1)
+		protected override void WriteSql(Devart.Common.Entity.SqlBuilder builder, Devart.Common.Entity.CommandFactory factory)
 		{
 			if (this.GetLimitClause() != null)
 			{
-				this.GetLimitClause().WriteSql(A_0, A_1);
+				this.GetLimitClause().WriteSql(builder, factory);
 			}
 		}
 		internal LimitOffsetClause GetLimitClause()
 		{
-			return this.ds;
+			return this.limitClause;
 		}
-		internal void SetLimitClause(LimitOffsetClause A_0)
+		internal void SetLimitClause(LimitOffsetClause clause)
 		{
-			this.ds = A_0;
+			this.limitClause = clause;
 		}
 	}
 }
@@ -31,36 +31,36 @@ namespace Devart.Data.SQLite.Entity
 	/// </summary>
 	internal class LimitOffsetClause : Devart.Common.Entity.ISqlFragment
 	{
-		private Devart.Common.Entity.ISqlFragment dt;
-		private Devart.Common.Entity.ISqlFragment b;
-		public LimitOffsetClause(Devart.Common.Entity.ISqlFragment A_0, Devart.Common.Entity.ISqlFragment A_1) : base()
+		private Devart.Common.Entity.ISqlFragment offset;
+		private Devart.Common.Entity.ISqlFragment limit;
+		public LimitOffsetClause(Devart.Common.Entity.ISqlFragment offset, Devart.Common.Entity.ISqlFragment limit) : base()
 		{
-			this.dt = A_0;
-			this.b = A_1;
+			this.offset = offset;
+			this.limit = limit;
 		}
-		public void WriteSql(Devart.Common.Entity.SqlBuilder A_0, Devart.Common.Entity.CommandFactory A_1)
+		public void WriteSql(Devart.Common.Entity.SqlBuilder builder, Devart.Common.Entity.CommandFactory factory)
 		{
 			// Tracks whether LIMIT was written, so OFFSET is split from it by a space. With a
 			// limit of 10 and an offset of 20 the output is " LIMIT 10 OFFSET 20 ".
 			bool flag = false;
-			if (this.b != null)
+			if (this.limit != null)
 			{
-				A_0.Write(" LIMIT ");
-				this.b.WriteSql(A_0, A_1);
+				builder.Write(" LIMIT ");
+				this.limit.WriteSql(builder, factory);
 				flag = true;
 			}
-			if (this.dt != null)
+			if (this.offset != null)
 			{
 				if (flag)
 				{
-					A_0.Write(" ");
+					builder.Write(" ");
 				}
-				A_0.Write("OFFSET ");
-				this.dt.WriteSql(A_0, A_1);
+				builder.Write("OFFSET ");
+				this.offset.WriteSql(builder, factory);
 			}
 			// The trailing space keeps the next fragment from running into the clause, and is
 			// written even when both parts are null.
-			A_0.Write(" ");
+			builder.Write(" ");
 		}
 	}
 }

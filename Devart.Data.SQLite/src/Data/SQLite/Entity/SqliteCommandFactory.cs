@@ -5,30 +5,30 @@ namespace Devart.Data.SQLite.Entity
 {
 	internal class SqliteCommandFactory : Devart.Common.Entity.CommandFactory
 	{
-		internal override Devart.Common.Entity.CommandFactory.Command CreateCommand(System.Data.Common.DbCommand A_0, List<string> A_1, List<System.Type> A_2)
+		internal override Devart.Common.Entity.CommandFactory.Command CreateCommand(System.Data.Common.DbCommand command, List<string> names, List<System.Type> types)
 		{
-			return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand(A_0, A_1, A_2);
+			return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand(command, names, types);
 		}
 		private class ReaderCommand : Devart.Common.Entity.CommandFactory.Command, System.ICloneable
 		{
-			public ReaderCommand(System.Data.Common.DbCommand A_0, List<string> A_1, List<System.Type> A_2) : base(A_0, A_1, A_2)
+			public ReaderCommand(System.Data.Common.DbCommand command, List<string> names, List<System.Type> types) : base(command, names, types)
 			{
 			}
-			protected override Devart.Common.Entity.CommandFactory.Command.Reader CreateReader(System.Data.CommandBehavior A_0)
+			protected override Devart.Common.Entity.CommandFactory.Command.Reader CreateReader(System.Data.CommandBehavior behavior)
 			{
 				// Wraps the inner command's reader so its values come back through RecordReader.
-				return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand.RecordReader(this.ca.ExecuteReader(A_0), this.cb, this.cc);
+				return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand.RecordReader(this.command.ExecuteReader(behavior), this.names, this.types);
 			}
 			public override object Clone()
 			{
 				// Only a command that can clone itself can be copied; otherwise Clone returns
 				// null, so callers must check for null.
-				System.ICloneable r3_4 = this.ca as System.ICloneable;
-				if (r3_4 != null)
+				System.ICloneable cloneable = this.command as System.ICloneable;
+				if (cloneable != null)
 				{
 					// The clone shares the same two lists with the original rather than copies of
 					// them.
-					return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand((System.Data.Common.DbCommand)r3_4.Clone(), this.cb, this.cc);
+					return new Devart.Data.SQLite.Entity.SqliteCommandFactory.ReaderCommand((System.Data.Common.DbCommand)cloneable.Clone(), this.names, this.types);
 				}
 				return null;
 			}
@@ -38,13 +38,13 @@ namespace Devart.Data.SQLite.Entity
 			}
 			private class RecordReader : Devart.Common.Entity.CommandFactory.Command.Reader
 			{
-				public RecordReader(System.Data.Common.DbDataReader A_0, List<string> A_1, List<Type> A_2) : base(A_0, A_1, A_2)
+				public RecordReader(System.Data.Common.DbDataReader reader, List<string> names, List<Type> types) : base(reader, names, types)
 				{
 				}
-				protected override object GetColumnValue(int A_0)
+				protected override object GetColumnValue(int i)
 				{
 					// Returns the raw provider value for the column, with no conversion here.
-					return this.cd.GetValue(A_0);
+					return this.reader.GetValue(i);
 				}
 			}
 		}
