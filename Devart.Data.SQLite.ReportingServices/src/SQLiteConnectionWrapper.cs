@@ -22,7 +22,7 @@ namespace Devart.Data.SQLite.ReportingServices
     /// </summary>
     public SQLiteConnectionWrapper() : base(new SQLiteConnection())
     {
-      Devart.Common.ProviderVersionInformation info = new Devart.Common.ProviderVersionInformation();
+      new Devart.Common.ProviderVersionInformation();
     }
 
     /// <summary>

@@ -33,25 +33,23 @@ namespace Devart.Data.SQLite.Entity
 	{
 		private Devart.Common.Entity.ISqlFragment offset;
 		private Devart.Common.Entity.ISqlFragment limit;
-		public LimitOffsetClause(Devart.Common.Entity.ISqlFragment offset, Devart.Common.Entity.ISqlFragment limit) : base()
+		public LimitOffsetClause(Devart.Common.Entity.ISqlFragment offset, Devart.Common.Entity.ISqlFragment limit)
 		{
 			this.offset = offset;
 			this.limit = limit;
 		}
 		public void WriteSql(Devart.Common.Entity.SqlBuilder builder, Devart.Common.Entity.CommandFactory factory)
 		{
-			// Tracks whether LIMIT was written, so OFFSET is split from it by a space. With a
+			// A space splits OFFSET from a LIMIT written before it. With a
 			// limit of 10 and an offset of 20 the output is " LIMIT 10 OFFSET 20 ".
-			bool flag = false;
 			if (this.limit != null)
 			{
 				builder.Write(" LIMIT ");
 				this.limit.WriteSql(builder, factory);
-				flag = true;
 			}
 			if (this.offset != null)
 			{
-				if (flag)
+				if (this.limit != null)
 				{
 					builder.Write(" ");
 				}
