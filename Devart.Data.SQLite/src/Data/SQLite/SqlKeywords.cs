@@ -3,8 +3,7 @@ namespace Devart.Data.SQLite
 	internal class SqlKeywords
 	{
 		/// <summary>
-		/// Token ids of keywords the dialect handles specially; the constructor registers each
-		/// under the same number, so changing one here means changing its Add call too.
+		/// Token ids of keywords the dialect handles specially.
 		/// </summary>
 		public const int BeginToken = 3001;
 		public const int TriggerToken = 3002;
@@ -45,18 +44,18 @@ namespace Devart.Data.SQLite
 			SqlKeywords.QuoteChars = new char[]{'"'};
 			SqlKeywords.QuoteTrimChars = new char[]{'"'};
 			SqlKeywords.QuoteTokens.Add("\"", 10002);
-			SqlKeywords.KeywordTokens.Add("BEGIN", 3001);
-			SqlKeywords.KeywordTokens.Add("TRIGGER", 3002);
-			SqlKeywords.KeywordTokens.Add("CASCADE", 3003);
-			SqlKeywords.KeywordTokens.Add("CONSTRAINT", 3004);
-			SqlKeywords.KeywordTokens.Add("FOREIGN", 3005);
-			SqlKeywords.KeywordTokens.Add("KEY", 3006);
-			SqlKeywords.KeywordTokens.Add("REFERENCES", 3007);
-			SqlKeywords.KeywordTokens.Add("OFFSET", 3008);
-			SqlKeywords.KeywordTokens.Add("FOR", 3009);
-			SqlKeywords.KeywordTokens.Add("LIMIT", 3010);
-			SqlKeywords.KeywordTokens.Add("INTERSECT", 3011);
-			SqlKeywords.KeywordTokens.Add("EXCEPT", 3012);
+			SqlKeywords.KeywordTokens.Add("BEGIN", SqlKeywords.BeginToken);
+			SqlKeywords.KeywordTokens.Add("TRIGGER", SqlKeywords.TriggerToken);
+			SqlKeywords.KeywordTokens.Add("CASCADE", SqlKeywords.CascadeToken);
+			SqlKeywords.KeywordTokens.Add("CONSTRAINT", SqlKeywords.ConstraintToken);
+			SqlKeywords.KeywordTokens.Add("FOREIGN", SqlKeywords.ForeignToken);
+			SqlKeywords.KeywordTokens.Add("KEY", SqlKeywords.KeyToken);
+			SqlKeywords.KeywordTokens.Add("REFERENCES", SqlKeywords.ReferencesToken);
+			SqlKeywords.KeywordTokens.Add("OFFSET", SqlKeywords.OffsetToken);
+			SqlKeywords.KeywordTokens.Add("FOR", SqlKeywords.ForToken);
+			SqlKeywords.KeywordTokens.Add("LIMIT", SqlKeywords.LimitToken);
+			SqlKeywords.KeywordTokens.Add("INTERSECT", SqlKeywords.IntersectToken);
+			SqlKeywords.KeywordTokens.Add("EXCEPT", SqlKeywords.ExceptToken);
 			// Words from here on take small sequential ids 1 to 77, separate from the 3001 to 3012
 			// range, so a new word must take an unused id from neither range.
 			SqlKeywords.KeywordTokens.Add("_ROWID_", 1);
